@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PreSplash : MonoBehaviour {
+
+	// Use this for initialization
+	void Awake () {
+        // Runs on Awake to move straight to the Splash scene.
+        Application.LoadLevel("Splash");
+
+	}
+}
