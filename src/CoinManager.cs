@@ -48,8 +48,7 @@ public class CoinManager : MonoBehaviour {
 	}
 	
 	public void CoinShowADs(){		
-		// Reads the count from PlayerPrefs but writes it through ZPlayerPrefs.
-		ZPlayerPrefs.SetInt("ShowAds", PlayerPrefs.GetInt("ShowAds")+1);
+		ZPlayerPrefs.SetInt("ShowAds", ZPlayerPrefs.GetInt("ShowAds")+1);
 		// Each watched ad rewards five coins.
 		Coin = Coin + 5;
 		ZPlayerPrefs.SetInt("Coin", Coin);

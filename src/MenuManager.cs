@@ -86,7 +86,7 @@ public class MenuManager : MonoBehaviour {
 	//Hizli oynama tusu Level icin
 	public void Play()
 	{
-		LoadScene = "Level";
+		LoadScene = "Level1";
 		if (Time.timeScale > 0f) {
 			Invoke ("SceneLoader", 0.5f);
 		} else {

@@ -62,12 +62,6 @@ public class Splash : MonoBehaviour {
 			{
 				Langint=0;
 			}
-			Langint=4; 
-
-			
-			
-			// The value saved is whatever the assignment just above leaves, no matter which branch
-			// ran.
 			PlayerPrefs.SetInt("LangInt",Langint);
 		}
 	}
