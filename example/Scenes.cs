@@ -58,8 +58,8 @@ public static class Scenes
 		Shaker(Button("Play2Button", canvas, mm.Play2), 0.1f);
 		Shaker(Button("LevelSelectButton", canvas, mm.LevelSelect), 0.2f);
 		Shaker(Button("ShopButton", canvas, mm.Shop), 0.3f);
-		Toggle(Button("SfxButton", canvas, mm.SfxChange), "Sfxint");
-		Toggle(Button("MusicButton", canvas, mm.MusicChange), "Musicint");
+		Shaker(Toggle(Button("SfxButton", canvas, mm.SfxChange), "Sfxint"), 0.3f);
+		Shaker(Toggle(Button("MusicButton", canvas, mm.MusicChange), "Musicint"), 0.3f);
 		Shaker(Button("LanguageButton", canvas, lang.ChangeLang), 0.4f);
 		Shaker(Button("RateButton", canvas, mm.Rate), 0.5f);
 		Shaker(Button("OtherGamesButton", canvas, mm.OtherGames), 0.6f);
@@ -83,7 +83,7 @@ public static class Scenes
 		var opener = Obj("InfoMenu").AddComponent<MenuOpener>();
 		opener.MenuGo = Obj("InfoPanel", canvas);
 		Label("VersionText", opener.MenuGo, "Version " + AMMSettings.VERSION_NUMBER);
-		Button("InfoButton", canvas, opener.MenuOpenClose, fade.FadeOut);
+		Shaker(Button("InfoButton", canvas, opener.MenuOpenClose, fade.FadeOut), 1f);
 		Button("InfoCloseButton", opener.MenuGo, opener.MenuOpenClose, fade.FadeIn);
 		opener.MenuGo.SetActive(false);
 
@@ -499,13 +499,14 @@ public static class Scenes
 	}
 
 	// The toggle icon starts from the saved switch (0 means on).
-	static void Toggle(GameObject button, string key)
+	static GameObject Toggle(GameObject button, string key)
 	{
 		button.AddComponent<Image>();
 		var toggle = button.AddComponent<ToggleButtonIcon>();
 		toggle.onIcon = new Sprite(key + "On");
 		toggle.offIcon = new Sprite(key + "Off");
 		toggle.initialState = PlayerPrefs.GetInt(key) == 0;
+		return button;
 	}
 
 	static AudioClip Clip(string name) => new AudioClip(name, 0.5f);
