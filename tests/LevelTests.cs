@@ -82,22 +82,14 @@ public class LevelTests : Play
 	{
 		var gm = StartLevel("Level1");
 		var player = gm.Player.transform;
-		foreach (float x in new[] { 300f, 230f })
-		{
-			Host.SetTouches(new Touch { phase = x == 300 ? TouchPhase.Began : TouchPhase.Moved, position = new Vector2(x, 300) });
-			Host.Frame();
-		}
-		Do("wait 1");
-		Assert.Equal(0, player.position.x, 2);
-		foreach (float x in new[] { 600f, 510f, 420f, 330f })
-		{
-			Host.SetTouches(new Touch { phase = x == 600 ? TouchPhase.Began : TouchPhase.Moved, position = new Vector2(x, 300) });
-			Host.Frame();
-		}
-		Do("wait 1");
-		Assert.Equal(-0.45f, player.position.x, 2);
 		Do("swipe right", "wait 1");
-		Assert.Equal(0, player.position.x, 2);
+		var steps = new[] { (TouchPhase.Began, 300f, 0.45f), (TouchPhase.Moved, 230f, 0.45f), (TouchPhase.Began, 600f, 0.45f), (TouchPhase.Moved, 510f, 0f), (TouchPhase.Moved, 420f, 0f) };
+		foreach (var (phase, x, lane) in steps)
+		{
+			Host.SetTouches(new Touch { phase = phase, position = new Vector2(x, 300) });
+			Do("wait 1");
+			Assert.Equal(lane, player.position.x, 2);
+		}
 	}
 
 	[Fact]
