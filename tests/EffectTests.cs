@@ -49,8 +49,8 @@ public class EffectTests : Play
 		var shark = Any("Shark(Clone)");
 		shark.transform.position = new Vector3(0, 0.2f, 60);
 		shark.GetComponent<EnemyController>().Spawn();
-		Assert.Equal(1, Any("SharkColor").GetComponent<Renderer>().material.GetVector("_CarColor").x);
-		Assert.Equal(0, Any("SharkColor").GetComponent<Renderer>().material.GetVector("_CarColor").y);
+		Do("show SharkColor");
+		Assert.Contains("material=_CarColor=(1, 0, 0)", Log);
 		Do("wait 0.1");
 		Assert.True(shark.GetComponent<Animation>().isPlaying);
 		shark.transform.position = gm.Player.transform.position;

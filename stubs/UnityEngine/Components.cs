@@ -72,7 +72,7 @@ namespace UnityEngine
 
 		public void SetVector(string name, Vector4 value) => vectors[name] = value;
 
-		public Vector4 GetVector(string name) => vectors.TryGetValue(name, out var v) ? v : default;
+		public override string ToString() => string.Join(" ", vectors.Select(v => v.Key + "=" + new Vector3(v.Value.x, v.Value.y, v.Value.z)));
 	}
 
 	public class Renderer : Behaviour

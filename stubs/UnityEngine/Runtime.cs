@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1f;
 		public static float deltaTime;
-		public static float time;
 	}
 
 	public static class Random
@@ -55,7 +54,7 @@ namespace UnityEngine
 
 	public enum KeyCode { LeftArrow, RightArrow, UpArrow, DownArrow, Escape }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public struct Touch
 	{
@@ -95,8 +94,6 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
 
 		public static void SetString(string key, string value) => values[key] = value;
-
-		public static void DeleteAll() => values.Clear();
 
 		// One line a key: type, key and value, each escaped.
 		public static void Save()
