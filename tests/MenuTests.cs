@@ -58,7 +58,7 @@ public class MenuTests : Play
 		Load("Menu");
 		Do("press LanguageButton");
 		Assert.Equal("TURKCE", TextOf("L_Language"));
-		Assert.Equal("Okyanus Macerası", TextOf("L_Title"));
+		Assert.Equal("Magaza", TextOf("L_Store"));
 		StartLevel("Level1");
 		Assert.Equal("Dur", TextOf("L_Pause"));
 		Do("press PauseButton");
