@@ -161,11 +161,7 @@ public class iTween : MonoBehaviour
 
 	bool IsLocal => args["islocal"] is bool local && local;
 
-	static float ShortWay(float from, float to)
-	{
-		float delta = ((to - from) % 360 + 540) % 360 - 180;
-		return delta;
-	}
+	static float ShortWay(float from, float to) => ((to - from) % 360 + 540) % 360 - 180;
 
 	// e is the eased share of the way, p the share of the time.
 	void Apply(float e, float p)
