@@ -87,11 +87,11 @@ namespace UnityEngine
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 		static string file;
 
-		public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+		public static int GetInt(string key) => values.TryGetValue(key, out var v) && v is int i ? i : 0;
 
 		public static void SetInt(string key, int value) => values[key] = value;
 
-		public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+		public static string GetString(string key) => values.TryGetValue(key, out var v) && v is string s ? s : "";
 
 		public static void SetString(string key, string value) => values[key] = value;
 
