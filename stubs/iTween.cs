@@ -89,12 +89,21 @@ public class iTween : MonoBehaviour
 	static T Parse<T>(object value, T fallback) where T : struct, Enum =>
 		value is T e ? e : Enum.TryParse(value as string, true, out T parsed) ? parsed : fallback;
 
-	// A new tween of the same method replaces the one running on the object.
+	// A new tween of the same method replaces the one running on the object, unless it asks for the
+	// very same: then it is dropped and the running one goes on.
 	void Start()
 	{
-		foreach (var other in gameObject.components.OfType<iTween>().Where(t => t != this && t.method == method && t.enabled).ToArray())
+		var running = gameObject.components.OfType<iTween>().Where(t => t != this && t.method == method && t.enabled).ToArray();
+		if (running.Any(t => Same(t.args, args)))
+		{
+			Stop();
+			return;
+		}
+		foreach (var other in running)
 			other.Stop();
 	}
+
+	static bool Same(Hashtable a, Hashtable b) => a.Count == b.Count && a.Keys.Cast<object>().All(key => b.ContainsKey(key) && Equals(a[key], b[key]));
 
 	void Stop()
 	{

@@ -162,6 +162,8 @@ public class LevelTests : Play
 		int effects = Host.Objects.Count(go => go.name == "DeadFx(Clone)");
 		gm.Dead();
 		Assert.Equal(effects, Host.Objects.Count(go => go.name == "DeadFx(Clone)"));
+		Do("wait 9");
+		Assert.True(gm.Player.transform.position.y > 3.5f);
 	}
 
 	[Fact]
