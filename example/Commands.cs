@@ -27,6 +27,8 @@ public static class Commands
 				{
 					Host.SetKeys(key);
 					Host.Frame();
+					// Let go for a frame, so that the next key is a new press.
+					Host.Frame();
 				}
 				else
 					Console.WriteLine("unknown key: " + arg + " (LeftArrow, RightArrow, UpArrow, DownArrow, Escape)");

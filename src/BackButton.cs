@@ -6,8 +6,9 @@ public class BackButton : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// GetKey fires every frame while held, so the load or quit may be requested repeatedly.
-		if(Input.GetKey(KeyCode.Escape))
+		// GetKeyDown fires only on the frame the key goes down, so a key still held in the next
+		// scene does nothing.
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			// The literal "Exit" quits the app instead of loading a scene.
 			if (BackScene == "Exit")

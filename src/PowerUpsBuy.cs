@@ -46,9 +46,9 @@ public class PowerUpsBuy : MonoBehaviour {
 
     public void BuyPowerUps()
     {
-        // Buying takes coins only when the balance covers the price; otherwise it plays the error
-        // sound.
-        if (CM.Coin >= PriceCoin)
+        // Buying takes coins only when the item is not owned and the balance covers the price;
+        // otherwise it plays the error sound.
+        if (CM.Coin >= PriceCoin && PlayerPrefs.GetInt(PowerUpsName) != 1)
         {
             CM.CoinMinus(PriceCoin);
             PlayerPrefs.SetInt(PowerUpsName, 1);

@@ -56,13 +56,13 @@ public class TouchControlMenu : MonoBehaviour {
 		if(Input.GetKey(KeyCode.DownArrow ))
 		{
 		}
-		if(Input.GetKey(KeyCode.LeftArrow ))
+		if(Input.GetKeyDown(KeyCode.LeftArrow ))
 		{
 			// Left maps to Next and right to Prev here, which is the reverse of how the swipe
 			// handler maps them.
 			WS.Next();
 		}
-		if(Input.GetKey(KeyCode.RightArrow ))
+		if(Input.GetKeyDown(KeyCode.RightArrow ))
 		{
 			WS.Prev();
 		}

@@ -30,6 +30,12 @@ public class EffectTests : Play
 		Assert.Equal(12, colours.Length);
 		Assert.All(colours.Take(6), c => Assert.Equal(new Color(0, 0, 0, 0.5f), c));
 		Assert.Equal(new[] { gradient.bottom, gradient.top, gradient.top, gradient.top, gradient.bottom, gradient.bottom }, colours.Skip(6));
+		// Two quads, one above the other: the top edge takes top and the bottom edge bottom.
+		var quads = new[] { 10f, 20f, 20f, 20f, 10f, 10f, 0f, 10f, 10f, 10f, 0f, 0f }
+			.Select(y => new UIVertex { position = new Vector3(0, y, 0), color = Color.white }).ToList();
+		gradient.ModifyVertices(quads);
+		Assert.Equal(gradient.top, quads[1].color);
+		Assert.Equal(gradient.bottom, quads[11].color);
 	}
 
 	[Fact]

@@ -120,6 +120,15 @@ public class MenuTests : Play
 	[Fact]
 	public void MenuLoadsAtOnceWhileTimeIsStoppedAndEscapeGoesBack()
 	{
+		// Escape held over a scene change goes back once, and does not quit the Menu.
+		Load("LevelSelect");
+		for (int i = 0; i < 3; i++)
+		{
+			Host.SetKeys(KeyCode.Escape);
+			Host.Frame();
+		}
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.False(Host.QuitRequested);
 		Load("Menu");
 		Time.timeScale = 0;
 		Do("press ShopButton");

@@ -112,6 +112,8 @@ public class SelectTests : Play
 		Assert.Equal(1, PlayerPrefs.GetInt("GotOneUp"));
 		Assert.False(Active("GotOneUp_Price"));
 		Assert.Equal(Any("GotOneUp_Slot").transform.position.y, Any("Buy_GotOneUp").transform.position.y, 1);
+		Do("press Buy_GotOneUp");
+		Assert.Equal(50, Coins);
 		Do("press Buy_GotExtraTime");
 		Assert.Equal(50, Coins);
 		Assert.Equal(0, PlayerPrefs.GetInt("GotExtraTime"));

@@ -60,7 +60,7 @@ namespace Gamestrap
 					var vertex = vertexList[i];
 					// This multiplies the existing color. A vertex halfway up gets t = 0.5, an
 					// even mix.
-					vertex.color *= Color.Lerp(top, bottom, (vertex.position.y - bottomY) / uiElementHeight);
+					vertex.color *= Color.Lerp(bottom, top, (vertex.position.y - bottomY) / uiElementHeight);
 					vertexList[i] = vertex;
 				}
 			}

@@ -66,10 +66,14 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static KeyCode[] keys = new KeyCode[0];
+		internal static KeyCode[] lastKeys = new KeyCode[0];
 
 		public static Touch[] touches { get; internal set; } = new Touch[0];
 
 		public static bool GetKey(KeyCode key) => keys.Contains(key);
+
+		// Only on the frame the key goes down: not held the frame before.
+		public static bool GetKeyDown(KeyCode key) => keys.Contains(key) && !lastKeys.Contains(key);
 	}
 
 	public static class Debug
