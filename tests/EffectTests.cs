@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 14: the effect scripts, as the menu and a level use them.
+// The effect scripts, as the menu and a level use them.
 public class EffectTests : Play
 {
 	[Fact]

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 9 to 12: playing a level, enemies, the level's end and the power-ups.
+// Playing a level, enemies, the level's end and the power-ups.
 public class LevelTests : Play
 {
 	static readonly string[] PowerUps = { "GotOneUp", "GotExtraTime", "GotMagnet", "GotDolphineAttack", "GotSpeedUp" };

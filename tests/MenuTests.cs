@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 to 4, 8 and 13: launch, language, sound settings, the menu, coins and the progress tools.
+// Launch, language, sound settings, the menu, coins and the progress tools.
 public class MenuTests : Play
 {
 	static void WithCulture(string culture, System.Action action)

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 5 to 7: level select, heroes and the power-up shop.
+// Level select, heroes and the power-up shop.
 public class SelectTests : Play
 {
 	[Fact]
