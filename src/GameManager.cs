@@ -145,7 +145,7 @@ public class GameManager : MonoBehaviour {
 			
 			isSuccess = true;
 			LoadLevelString = "Level" + LevelNumberint.ToString();
-			LevelStar = "Star" + LoadLevelString.ToString();			
+			LevelStar = "Star" + LoadLevelString;			
 			// Three stars always overwrite; lower ratings never replace a better saved one.
 			if(inLevelPerlCount >= star3_need) //3 Star
 			{
@@ -169,7 +169,7 @@ public class GameManager : MonoBehaviour {
 			// Success unlocks the next level and stores it as the next scene.
 			LevelNumberint = LevelNumberint + 1;
 			LoadLevelString = "Level" + LevelNumberint.ToString();
-			LevelLock = "Lock" + LoadLevelString.ToString();
+			LevelLock = "Lock" + LoadLevelString;
 			PlayerPrefs.SetInt(LevelLock, 1);
 			PlayerPrefs.SetString("NextLevel", LoadLevelString);
 			}

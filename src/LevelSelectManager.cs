@@ -30,8 +30,8 @@ public class LevelSelectManager : MonoBehaviour {
 		// For Level 5 this gives "Level5", "StarLevel5" and "LockLevel5", matching the
 		// "LockLevel1" key set in LevelInfoSet.
 		LoadLevelString = "Level" + Level.ToString();
-		LevelStar = "Star" + LoadLevelString.ToString();
-		LevelLock = "Lock" + LoadLevelString.ToString();
+		LevelStar = "Star" + LoadLevelString;
+		LevelLock = "Lock" + LoadLevelString;
 
 		T_Level = LevelText.GetComponent<Text>();
 

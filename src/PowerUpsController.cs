@@ -21,8 +21,8 @@ public class PowerUpsController : MonoBehaviour {
     LevelSettings LSt;
 
 	void Start () {
-        GM = GameObject.Find("GameManager").GetComponent<GameManager>(); ;
-        SM = GameObject.Find("SoundManager").GetComponent<SoundManager>(); ;
+        GM = GameObject.Find("GameManager").GetComponent<GameManager>();
+        SM = GameObject.Find("SoundManager").GetComponent<SoundManager>();
         LSt = GameObject.Find("LevelSettings").GetComponent<LevelSettings>();
 
         // The hidden resting height the button drops back to after use.

@@ -190,7 +190,7 @@ public class SoundManager : MonoBehaviour {
 		OSPLSfx.transform.position = transform.position; 
 		
 		//Add an audio source to that game object
-		AudioSource aSource = OSPLSfx.AddComponent<AudioSource> () as AudioSource;
+		AudioSource aSource = OSPLSfx.AddComponent<AudioSource> ();
 
 		//Set the audioclip
 		aSource.clip = Sfx; 
