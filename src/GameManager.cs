@@ -68,7 +68,6 @@ public class GameManager : MonoBehaviour {
 	star3_need = PlayerPrefs.GetInt(sLoadedLevel+"_Star3");	
 	// Only the one-star target is needed to pass the level.
 	AchivePerlCount = star1_need;	
-	PlayerPrefs.GetInt("SelectedPlayer");
 	// Starts one second in and ticks each second of scaled time, so it halts while timeScale is 0.
 	InvokeRepeating("CountDown", 1, 1);
 	PLY = GameObject.Find("Players").GetComponent<Players>();

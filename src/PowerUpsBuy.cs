@@ -15,7 +15,6 @@ public class PowerUpsBuy : MonoBehaviour {
     public string PowerUpsName;
 
 
-    int tempint;
     bool GotPowerUps;
     Text CoinPriceText;
 
@@ -29,9 +28,7 @@ public class PowerUpsBuy : MonoBehaviour {
 
 
         GotPowerUps = false;
-        tempint = PlayerPrefs.GetInt(PowerUpsName);
-
-        if (tempint == 1)
+        if (PlayerPrefs.GetInt(PowerUpsName) == 1)
         {
             GotPowerUps = true;
         }

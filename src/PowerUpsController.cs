@@ -12,7 +12,6 @@ public class PowerUpsController : MonoBehaviour {
     public GameObject Dolphin;
 
     GameManager GM;
-    int tempint;
     float lowY;
     SoundManager SM;
     DolphinMove DP;
@@ -55,9 +54,7 @@ public class PowerUpsController : MonoBehaviour {
 
     public void CheckPowerUps()
     {
-        tempint = PlayerPrefs.GetInt(PowerUpsName);
-
-        if (tempint == 1)
+        if (PlayerPrefs.GetInt(PowerUpsName) == 1)
         {
             GotPowerUps = true;
         }

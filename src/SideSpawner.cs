@@ -47,7 +47,7 @@ public class SideSpawner : MonoBehaviour {
                 if (el.GetComponent<EnemyController>().isSpawnable)
                 {
 
-                    el.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+                    el.transform.position = transform.position;
                     el.GetComponent<EnemyController>().Spawn();
 
                     enemygap = 0;

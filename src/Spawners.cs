@@ -234,7 +234,7 @@ public class Spawners : MonoBehaviour {
 				if(gO_Enemy.GetComponent<EnemyController>().isSpawnable)
 				{ 
 					
-					gO_Enemy.transform.position=new Vector3(SpawnPos.x,SpawnPos.y,SpawnPos.z);
+					gO_Enemy.transform.position=SpawnPos;
 
 					gO_Enemy.GetComponent<EnemyController>().Spawn();
 
@@ -270,7 +270,7 @@ public class Spawners : MonoBehaviour {
 				if(gO_Enemy.GetComponent<EnemyController>().isSpawnable)
 				{ 
 					
-					gO_Enemy.transform.position=new Vector3(SideSpawnPos.x,SideSpawnPos.y,SideSpawnPos.z);
+					gO_Enemy.transform.position=SideSpawnPos;
 					
 					gO_Enemy.GetComponent<EnemyController>().Spawn();
 					
@@ -311,7 +311,7 @@ public class Spawners : MonoBehaviour {
 				if(gO_GetPerl.GetComponent<itemcontroller>().isSpawnable)
 				{ 
 
-					gO_GetPerl.transform.position=new Vector3(PerlSpawnPos.x,PerlSpawnPos.y,PerlSpawnPos.z);
+					gO_GetPerl.transform.position=PerlSpawnPos;
 
 					gO_GetPerl.GetComponent<itemcontroller>().Spawn();
 

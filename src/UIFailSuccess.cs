@@ -120,9 +120,7 @@ public class UIFailSuccess : MonoBehaviour {
 			Coin=Coin+1;
 			// One coin is earned per three pearls, with the remainder dropped. For example, 10
 			// pearls give 3 coins.
-			int control=Coin%3;
-
-			if(control==0)
+			if(Coin%3==0)
 			{
 				LCoin=LCoin+1;
 				T_SuccessCoin.text="X "+LCoin.ToString();
