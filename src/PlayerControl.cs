@@ -21,7 +21,7 @@ public class PlayerControl : MonoBehaviour {
     float TargetY;
     float RotateX;
     float RotateY;
-    float Rotfill;
+    float RotateTolerance;
 
     public GameObject MoveBubble;
     public string DeadAnimation;
@@ -55,7 +55,7 @@ public class PlayerControl : MonoBehaviour {
          CenterUDRotate = -15;
          CenterLRRotate =   0;
          // Once the heading is within 10 degrees of its target, the target goes back to neutral.
-         Rotfill = 10;
+         RotateTolerance = 10;
 	}
 	
 	void Update () {
@@ -69,20 +69,20 @@ public class PlayerControl : MonoBehaviour {
 
             // eulerAngles lies in 0 to 360, so negative targets need a second check shifted by
             // 360; for example -40 lands near 320.
-            if (transform.eulerAngles.y > RotateY - Rotfill && transform.eulerAngles.y < RotateY + Rotfill)
+            if (transform.eulerAngles.y > RotateY - RotateTolerance && transform.eulerAngles.y < RotateY + RotateTolerance)
             {
                 RotateY = CenterLRRotate;
             }
-            if (transform.eulerAngles.y > 360 + RotateY - Rotfill && transform.eulerAngles.y < 360 + RotateY + Rotfill)
+            if (transform.eulerAngles.y > 360 + RotateY - RotateTolerance && transform.eulerAngles.y < 360 + RotateY + RotateTolerance)
             {
                 RotateY = CenterLRRotate;
             }
 
-            if (transform.eulerAngles.x > RotateX - Rotfill && transform.eulerAngles.x < RotateX + Rotfill)
+            if (transform.eulerAngles.x > RotateX - RotateTolerance && transform.eulerAngles.x < RotateX + RotateTolerance)
             {
                 RotateX = CenterUDRotate;
             }
-            if (transform.eulerAngles.x > 360 + RotateX - Rotfill && transform.eulerAngles.x < 360 + RotateX + Rotfill)
+            if (transform.eulerAngles.x > 360 + RotateX - RotateTolerance && transform.eulerAngles.x < 360 + RotateX + RotateTolerance)
             {
                 RotateX = CenterUDRotate;
             }

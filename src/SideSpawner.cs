@@ -14,27 +14,27 @@ public class SideSpawner : MonoBehaviour {
 
 
     float enemygap;
-    float Stextr;
+    float tickLength;
     
 
     // Use this for initialization
     void Start()
     {
         // The tick length; enemygap adds it every tick to count seconds.
-        Stextr = 0.1f;
+        tickLength = 0.1f;
         GM = GameObject.Find("GameManager").GetComponent<GameManager>();
         SPs = GameObject.Find("Spawners").GetComponent<Spawners>();
         Enemies = SPs.SideEnemies;
         isSpawnerOpenForEnemies = false;
          // The spawner stays closed until something sets isSpawnerOpenForEnemies.
-         InvokeRepeating("EnemySpawn", 1, Stextr);
+         InvokeRepeating("EnemySpawn", 1, tickLength);
     }
 
     void EnemySpawn()
     {
         // The timer keeps counting while the spawner is closed, so the first spawn after opening
         // can happen right away.
-        enemygap = enemygap + Stextr;
+        enemygap = enemygap + tickLength;
 
         if (enemygap >= GM.EnemySpawnGap && isSpawnerOpenForEnemies)
         {

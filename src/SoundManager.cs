@@ -184,13 +184,13 @@ public class SoundManager : MonoBehaviour {
 	    	return null;
 
 		//Create an empty game object
-		GameObject OSPLSfx = new GameObject ("TempAudio");
+		GameObject tempAudio = new GameObject ("TempAudio");
 		
 		//Place the sound at this object's position
-		OSPLSfx.transform.position = transform.position; 
+		tempAudio.transform.position = transform.position; 
 		
 		//Add an audio source to that game object
-		AudioSource aSource = OSPLSfx.AddComponent<AudioSource> ();
+		AudioSource aSource = tempAudio.AddComponent<AudioSource> ();
 
 		//Set the audioclip
 		aSource.clip = Sfx; 
@@ -202,7 +202,7 @@ public class SoundManager : MonoBehaviour {
 		aSource.Play (); 
 		
 		//Destroy that audio source after the length of the clip(sfx) 
-		Destroy (OSPLSfx, Sfx.length); 
+		Destroy (tempAudio, Sfx.length); 
 	    
 	    // Null is returned when effects are off, so callers that use the returned source have to
 	    // check it.

@@ -31,7 +31,7 @@ public class UIFailSuccess : MonoBehaviour {
 	private GameManager GM;
 	
 	private int LCoin;
-	private int Coin;
+	private int CountedPerl;
 	public GameObject L_SuccessCoin;
 	private UnityEngine.UI.Text T_SuccessCoin;
 
@@ -115,12 +115,12 @@ public class UIFailSuccess : MonoBehaviour {
 
 	private void CountCoin()
 	{
-		if(Coin<GM.inLevelPerlCount)
+		if(CountedPerl<GM.inLevelPerlCount)
 		{
-			Coin=Coin+1;
+			CountedPerl=CountedPerl+1;
 			// One coin is earned per three pearls, with the remainder dropped. For example, 10
 			// pearls give 3 coins.
-			if(Coin%3==0)
+			if(CountedPerl%3==0)
 			{
 				LCoin=LCoin+1;
 				T_SuccessCoin.text="X "+LCoin.ToString();
@@ -131,12 +131,12 @@ public class UIFailSuccess : MonoBehaviour {
 		}
 
 	
-		if(Coin==GM.inLevelPerlCount)
+		if(CountedPerl==GM.inLevelPerlCount)
 		{
 			CM.CoinPlus(LCoin);
 			// The counter is pushed past inLevelPerlCount, so the payout and button reveal happen
 			// only once while the repeat keeps running.
-			Coin=Coin+1;
+			CountedPerl=CountedPerl+1;
 			SuccesButton1.SetActive(true);
 			SuccesButton2.SetActive(true);
 			SuccesButton3.SetActive(true);
