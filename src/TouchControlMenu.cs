@@ -58,8 +58,7 @@ public class TouchControlMenu : MonoBehaviour {
 		}
 		if(Input.GetKeyDown(KeyCode.LeftArrow ))
 		{
-			// Left maps to Next and right to Prev here, which is the reverse of how the swipe
-			// handler maps them.
+			// Left maps to Next and right to Prev, as a left and a right swipe do.
 			WS.Next();
 		}
 		if(Input.GetKeyDown(KeyCode.RightArrow ))
