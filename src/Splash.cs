@@ -4,7 +4,7 @@ using UnityEngine;
 /// Counts app launches, picks the UI language once on first run, and then loads the menu.
 /// </summary>
 public class Splash : MonoBehaviour {
-	private int Langint;
+	private int LangInt;
 	private int LangFirst;
 	// Use this for initialization
 	void Start () {
@@ -28,41 +28,41 @@ public class Splash : MonoBehaviour {
 		if(LangFirst==0)
 		{
 			PlayerPrefs.SetInt("LangFirst",1);
-			Langint=0;
+			LangInt=0;
 			
 			if(Application.systemLanguage.ToString()=="Turkish")
 			{
-				Langint=1;
+				LangInt=1;
 			}
 			else if(Application.systemLanguage.ToString()=="Spanish")
 			{
-				Langint=2;
+				LangInt=2;
 			}
 			else if(Application.systemLanguage.ToString()=="Russian")
 			{
-				Langint=3;
+				LangInt=3;
 			}
 				
 			else if(Application.systemLanguage.ToString()=="ChineseSimplified")
 				{
-					Langint=4;
+					LangInt=4;
 				}
 			else if(Application.systemLanguage.ToString()=="Portuguese")
 			{
-				Langint=5;
+				LangInt=5;
 			}
 			else if(Application.systemLanguage.ToString()=="German")
 			{
-				Langint=6;
+				LangInt=6;
 			}
 
 
 
 			else
 			{
-				Langint=0;
+				LangInt=0;
 			}
-			PlayerPrefs.SetInt("LangInt",Langint);
+			PlayerPrefs.SetInt("LangInt",LangInt);
 		}
 	}
 
